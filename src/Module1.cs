@@ -2310,18 +2310,21 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Handles at most one SDL event per call, so a burst of events takes several frames to drain.
-	/// The return of SDL_PollEvent is ignored: when no event is pending, the previous event bytes
-	/// are processed again.
+	/// When no event is pending, the event type is cleared so that the previous event is not
+	/// handled again.
 	/// </summary>
 	internal static unsafe void PollInput(MouseAndKeyboard* _this)
 	{
 		MouseAndKeyboard* ptr2 = (MouseAndKeyboard*)((byte*)_this + 1608);
-		Module1.SDL_PollEvent((SDL_Event*)ptr2);
+		if (Module1.SDL_PollEvent((SDL_Event*)ptr2) == 0)
+		{
+			*(byte*)ptr2 = 0;
+		}
 		*(int*)((byte*)_this + 1640) = 0;
 		// The byte at +1610 is the button of an SDL 1.2 mouse button event. Buttons 4 and 5 are
 		// the wheel, recorded as +1 and -1 in the wheel field, which is reset to 0 on every poll.
-		// It is read whatever the event type is.
-		int num = *((byte*)_this + 1610);
+		// It is read only for a button press (event type 5), so one turn counts once.
+		int num = *(byte*)ptr2 == 5 ? *((byte*)_this + 1610) : 0;
 		if (num != 4)
 		{
 			if (num == 5)
@@ -2527,10 +2530,9 @@ internal unsafe partial class Module1
 			int num6 = num3 - num11 + num8;
 			int num7 = *(int*)((byte*)ent2 + 52);
 			int num12 = num7 - num3 + num11;
-			// Each branch needs its overlap to be strictly the smallest. When two overlaps tie, no
-			// branch is taken, the final else records -1 and recursion stops with the entities
-			// still overlapping.
-			if (num > 0 && num < num5 && num < num6 && num < num12)
+			// Each branch takes its overlap when none is smaller, so when two overlaps tie the
+			// earlier branch pushes ent1 out. The final else records -1 when no overlap is positive.
+			if (num > 0 && num <= num5 && num <= num6 && num <= num12)
 			{
 				*(int*)((byte*)ent1 + 40) = *(int*)((byte*)ent2 + 40) - num4;
 				// Move(0, 0) re-syncs each block's sprite position with the new entity position
@@ -2541,21 +2543,21 @@ internal unsafe partial class Module1
 				// Collides uses strict comparisons, so the next call returns false.
 				Module1.ResolveCollision(_this, ent1, ent2);
 			}
-			else if (num5 > 0 && num5 < num && num5 < num6 && num5 < num12)
+			else if (num5 > 0 && num5 <= num && num5 <= num6 && num5 <= num12)
 			{
 				*(int*)((byte*)ent1 + 40) = num2 + *(int*)((byte*)ent2 + 40);
 				Module1.Move(ent1, 0, 0);
 				*(int*)((byte*)ent1 + 36) = 180;
 				Module1.ResolveCollision(_this, ent1, ent2);
 			}
-			else if (num6 > 0 && num6 < num5 && num6 < num && num6 < num12)
+			else if (num6 > 0 && num6 <= num5 && num6 <= num && num6 <= num12)
 			{
 				*(int*)((byte*)ent1 + 44) = *(int*)((byte*)ent2 + 44) - num8;
 				Module1.Move(ent1, 0, 0);
 				*(int*)((byte*)ent1 + 36) = 270;
 				Module1.ResolveCollision(_this, ent1, ent2);
 			}
-			else if (num12 > 0 && num12 < num5 && num12 < num && num12 < num6)
+			else if (num12 > 0 && num12 <= num5 && num12 <= num && num12 <= num6)
 			{
 				*(int*)((byte*)ent1 + 44) = num7 + *(int*)((byte*)ent2 + 44);
 				Module1.Move(ent1, 0, 0);
