@@ -5,19 +5,21 @@
 internal unsafe partial class Module1
 {
 	/// <summary>
-	/// Switches to the wanted animation (+4) from its first frame; moves the current one's frame
-	/// (Animation+8) on by the count given once its delay in ticks (Animation+0) has passed since
-	/// its last step (Animation+4), against the stamp that DrawSprite leaves at +0; then cuts that
-	/// frame into the source rectangle.
+	/// Switches to the wanted animation (+4) at its first frame, which then shows for a whole
+	/// delay; moves the current one's frame (Animation+8) on by the count given once its delay in
+	/// ticks (Animation+0) has passed since its last step (Animation+4), against the stamp that
+	/// DrawSprite leaves at +0; then cuts that frame into the source rectangle.
 	/// </summary>
 	internal static unsafe void mt(AnimatedSprite* _this, int update)
 	{
+		std.s* animations = (std.s*)((byte*)_this + 56);
 		if (*(int*)((byte*)_this + 4) != *(int*)((byte*)_this + 72))
 		{
 			*(int*)((byte*)_this + 72) = *(int*)((byte*)_this + 4);
 			Module1.SetFrame(_this, 0);
+			*(int*)((byte*)Module1.my(animations, (uint)(*(int*)((byte*)_this + 72))) + 4) = *(int*)_this;
 		}
-		Animation* animation = Module1.my((std.s*)((byte*)_this + 56), (uint)(*(int*)((byte*)_this + 72)));
+		Animation* animation = Module1.my(animations, (uint)(*(int*)((byte*)_this + 72)));
 		std.r* frames = (std.r*)((byte*)animation + 12);
 		if (*(int*)_this - *(int*)((byte*)animation + 4) >= *(int*)animation)
 		{
