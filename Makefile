@@ -1,6 +1,6 @@
 # make: builds the game, its native start and the runtime stand-in into bin/.
 # make test: builds the tests too and runs them. make run: starts the game.
-XUNIT = $(HOME)/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+XUNIT = $(or $(NUGET_PACKAGES),$(HOME)/.nuget/packages)/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 MONO_FLAGS = $(shell pkg-config --cflags --libs mono-2)
 
 all: bin/start bin/libmsvc.so

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 /// <summary>
 /// What opens the screen, loads images and fonts, queues text and puts a pixel.
@@ -79,7 +80,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Opens a file for reading, or reports that it does not open.
 	/// </summary>
-	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool OpenFile(std.ba* stream, sbyte* file)
 	{
 		// Mode ios_base::in, protection _SH_DENYNO, and the virtual base constructed.
