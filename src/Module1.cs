@@ -2316,10 +2316,14 @@ internal unsafe partial class Module1
 	internal static unsafe void PollInput(MouseAndKeyboard* _this)
 	{
 		MouseAndKeyboard* ptr2 = (MouseAndKeyboard*)((byte*)_this + 1608);
+		// The layout holds a 20-byte SDL_Event at +1608; the host's SDL_Event is larger and its
+		// last bytes would land on mouse x at +1628, so mouse x is kept across the poll.
+		int mouseX = *(int*)((byte*)_this + 1628);
 		if (Module1.SDL_PollEvent((SDL_Event*)ptr2) == 0)
 		{
 			*(byte*)ptr2 = 0;
 		}
+		*(int*)((byte*)_this + 1628) = mouseX;
 		*(int*)((byte*)_this + 1640) = 0;
 		// The byte at +1610 is the button of an SDL 1.2 mouse button event. Buttons 4 and 5 are
 		// the wheel, recorded as +1 and -1 in the wheel field, which is reset to 0 on every poll.

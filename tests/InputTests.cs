@@ -64,6 +64,9 @@ public unsafe class InputTests
 		Module1.PollInput(input);
 		Assert.Equal(123, Native.Int(input, 1628));
 		Assert.Equal(45, Native.Int(input, 1632));
+		Native.Push(5, 1);
+		Module1.PollInput(input);
+		Assert.Equal(123, Native.Int(input, 1628));
 	}
 
 	[Fact]
