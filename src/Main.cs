@@ -60,7 +60,13 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void UpdateFrame(MouseAndKeyboard* input, Joystick* joystick, Physics* physics, Level* level, Entity* player)
 	{
-		Module1.PollInput(input);
+		// PollInput takes one event a call. The mouse's motions come faster than the frames, so
+		// all those pending are taken, and a key does not wait behind them.
+		do
+		{
+			Module1.PollInput(input);
+		}
+		while (*((byte*)input + 1608) == 4 && Module1.SDL_PollEvent(null) != 0);
 		Module1.UpdateJoystick(joystick);
 		int vx = *(int*)((byte*)joystick + 16);
 		int vy = *(int*)((byte*)joystick + 20);

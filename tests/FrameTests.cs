@@ -14,7 +14,13 @@ public unsafe class FrameTests
 		*(int*)physics = Module1.GetLevelWidth(level);
 		*(int*)((byte*)physics + 4) = Module1.GetLevelHeight(level);
 		*(int*)((byte*)player + 32) = 1;
-		Native.Push(2, 1, 275);
+		// A key pressed behind the mouse's motions is taken in the same frame.
+		Native.Drain();
+		for (int i = 0; i < 3; i++)
+		{
+			Native.Queue(4);
+		}
+		Native.Queue(2, 1, 275);
 		Module1.UpdateFrame(input, joystick, physics, level, player);
 		Assert.Equal(292, Module1.GetX(player));
 		Assert.Equal(0, Native.Int(player, 32));

@@ -42,6 +42,14 @@ internal static unsafe class Native
 	internal static void Push(byte type, byte second = 0, int symbol = 0)
 	{
 		Native.Drain();
+		Native.Queue(type, second, symbol);
+	}
+
+	/// <summary>
+	/// Puts one event in behind those already queued.
+	/// </summary>
+	internal static void Queue(byte type, byte second = 0, int symbol = 0)
+	{
 		byte* sdlEvent = stackalloc byte[24];
 		sdlEvent[0] = type;
 		sdlEvent[2] = second;
