@@ -6,37 +6,37 @@ using System.Runtime.InteropServices;
 /// </summary>
 internal unsafe partial class Module1
 {
-	internal static unsafe Animation* my(std.s* _this, uint _Pos)
+	internal static unsafe Animation* AnimationVectorAt(std.s* _this, uint _Pos)
 	{
 		return (Animation*)(*(int*)((byte*)_this + 4) + (int)_Pos * 28);
 	}
 
-	internal static unsafe Block* pt(std.al* _this, uint _Pos)
+	internal static unsafe Block* BlockVectorAt(std.al* _this, uint _Pos)
 	{
 		return (Block*)(*(int*)((byte*)_this + 4) + (int)_Pos * 84);
 	}
 
-	internal static unsafe Sprite* sb(std.bg* _this, uint _Pos)
+	internal static unsafe Sprite* SpriteVectorAt(std.bg* _this, uint _Pos)
 	{
 		return (Sprite*)(*(int*)((byte*)_this + 4) + (int)_Pos * 48);
 	}
 
-	internal static unsafe Animation* nm(std.u* _this, uint _Count)
+	internal static unsafe Animation* AllocateAnimations(std.u* _this, uint _Count)
 	{
 		return (Animation*)Module1.@new(_Count * 28U);
 	}
 
-	internal static unsafe Rect* nw(std.z* _this, uint _Count)
+	internal static unsafe Rect* AllocateRects(std.z* _this, uint _Count)
 	{
 		return (Rect*)Module1.@new(_Count * 16U);
 	}
 
-	internal static unsafe Block* qg(std.am* _this, uint _Count)
+	internal static unsafe Block* AllocateBlocks(std.am* _this, uint _Count)
 	{
 		return (Block*)Module1.@new(_Count * 84U);
 	}
 
-	internal static unsafe Sprite* sm(std.bh* _this, uint _Count)
+	internal static unsafe Sprite* AllocateSprites(std.bh* _this, uint _Count)
 	{
 		return (Sprite*)Module1.@new(_Count * 48U);
 	}
@@ -44,27 +44,27 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A C++ exception that reaches managed code surfaces as an SEHException.
 	/// </summary>
-	internal static void nk()
+	internal static void ThrowAnimationVectorTooLong()
 	{
 		throw new SEHException("vector<T> too long");
 	}
 
-	internal static void nu()
+	internal static void ThrowRectVectorTooLong()
 	{
-		Module1.nk();
+		throw new SEHException("vector<T> too long");
 	}
 
-	internal static void qe()
+	internal static void ThrowBlockVectorTooLong()
 	{
-		Module1.nk();
+		throw new SEHException("vector<T> too long");
 	}
 
-	internal static void sk()
+	internal static void ThrowSpriteVectorTooLong()
 	{
-		Module1.nk();
+		throw new SEHException("vector<T> too long");
 	}
 
-	internal static unsafe Rect* oj(Rect* _First, Rect* _Last, Rect* _Dest)
+	internal static unsafe Rect* CopyRects(Rect* _First, Rect* _Last, Rect* _Dest)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe Sprite* tr(Sprite* _First, Sprite* _Last, Sprite* _Dest)
+	internal static unsafe Sprite* CopySprites(Sprite* _First, Sprite* _Last, Sprite* _Dest)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -86,7 +86,7 @@ internal unsafe partial class Module1
 	/// Assigns the Sprite part and the two ints after it, then the animations, then the current
 	/// animation and the offset.
 	/// </summary>
-	internal static unsafe Block* rp(Block* _First, Block* _Last, Block* _Dest)
+	internal static unsafe Block* CopyBlocks(Block* _First, Block* _Last, Block* _Dest)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -103,17 +103,17 @@ internal unsafe partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe Rect* ok(std.r* _this, Rect* _First, Rect* _Last, Rect* _Dest)
+	internal static unsafe Rect* UninitializedCopyRects(std.r* _this, Rect* _First, Rect* _Last, Rect* _Dest)
 	{
-		return Module1.oj(_First, _Last, _Dest);
+		return Module1.CopyRects(_First, _Last, _Dest);
 	}
 
-	internal static unsafe Sprite* ts(std.bg* _this, Sprite* _First, Sprite* _Last, Sprite* _Dest)
+	internal static unsafe Sprite* UninitializedCopySprites(std.bg* _this, Sprite* _First, Sprite* _Last, Sprite* _Dest)
 	{
-		return Module1.tr(_First, _Last, _Dest);
+		return Module1.CopySprites(_First, _Last, _Dest);
 	}
 
-	internal static unsafe Animation* qm(std.s* _this, Animation* _First, Animation* _Last, Animation* _Dest)
+	internal static unsafe Animation* UninitializedCopyAnimations(std.s* _this, Animation* _First, Animation* _Last, Animation* _Dest)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe Block* rq(std.al* _this, Block* _First, Block* _Last, Block* _Dest)
+	internal static unsafe Block* UninitializedCopyBlocks(std.al* _this, Block* _First, Block* _Last, Block* _Dest)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Copy-constructs into raw storage: an empty vector is assigned the source.
 	/// </summary>
-	internal static unsafe std.r* no(std.r* _this, std.r* _Right)
+	internal static unsafe std.r* ConstructRectVectorCopy(std.r* _this, std.r* _Right)
 	{
 		*(int*)((byte*)_this + 4) = 0;
 		*(int*)((byte*)_this + 8) = 0;
@@ -142,19 +142,19 @@ internal unsafe partial class Module1
 		return Module1.AssignRectVector(_this, _Right);
 	}
 
-	internal static unsafe Block* qh(Block* _this, Block* _Right)
+	internal static unsafe Block* ConstructBlockCopy(Block* _this, Block* _Right)
 	{
 		*(int*)((byte*)_this + 60) = 0;
 		*(int*)((byte*)_this + 64) = 0;
 		*(int*)((byte*)_this + 68) = 0;
-		Module1.rp(_Right, _Right + 1, _this);
+		Module1.CopyBlocks(_Right, _Right + 1, _this);
 		return _this;
 	}
 
 	/// <summary>
 	/// Assigns the blocks, then the eleven ints from the velocity at +16 to +56.
 	/// </summary>
-	internal static unsafe Entity* rc(Entity* _this, Entity* _Right)
+	internal static unsafe Entity* AssignEntity(Entity* _this, Entity* _Right)
 	{
 		Module1.AssignBlockVector((std.al*)_this, (std.al*)_Right);
 		for (int i = 16; i < 60; i += 4)
@@ -164,29 +164,29 @@ internal unsafe partial class Module1
 		return _this;
 	}
 
-	internal static unsafe void of(std.r* _this)
+	internal static unsafe void ClearRectVector(std.r* _this)
 	{
 		*(int*)((byte*)_this + 8) = *(int*)((byte*)_this + 4);
 	}
 
-	internal static unsafe void pv(std.s* _this)
+	internal static unsafe void ClearAnimationVector(std.s* _this)
 	{
 		Module1.DestroyAnimationRange(_this, (Animation*)(*(int*)((byte*)_this + 4)), (Animation*)(*(int*)((byte*)_this + 8)));
 		*(int*)((byte*)_this + 8) = *(int*)((byte*)_this + 4);
 	}
 
-	internal static unsafe void ri(std.al* _this)
+	internal static unsafe void ClearBlockVector(std.al* _this)
 	{
 		Module1.DestroyBlockRange(_this, (Block*)(*(int*)((byte*)_this + 4)), (Block*)(*(int*)((byte*)_this + 8)));
 		*(int*)((byte*)_this + 8) = *(int*)((byte*)_this + 4);
 	}
 
-	internal static unsafe void tp(std.bg* _this)
+	internal static unsafe void ClearSpriteVector(std.bg* _this)
 	{
 		*(int*)((byte*)_this + 8) = *(int*)((byte*)_this + 4);
 	}
 
-	internal static unsafe void uk(std.bv* _this)
+	internal static unsafe void TidyKeyVector(std.bv* _this)
 	{
 		uint num = (uint)(*(int*)((byte*)_this + 4));
 		if (num != 0U)
@@ -200,8 +200,8 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// push_back's first half: makes room for one element at the end and returns its slot, where
-	/// the caller constructs the copy (ok, qm, rq, ts). A full buffer grows to twice its size plus
-	/// one; no element points back at itself, so they move over as plain bytes.
+	/// the caller constructs the copy (an UninitializedCopy member). A full buffer grows to twice
+	/// its size plus one; no element points back at itself, so they move over as plain bytes.
 	/// </summary>
 	internal static unsafe byte* PushBackSlot(void* _this, int size)
 	{

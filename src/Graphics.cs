@@ -159,7 +159,7 @@ internal unsafe partial class Module1
 			*(int*)((byte*)&glyph + 32) = width;
 			*(int*)((byte*)&glyph + 36) = cellHeight;
 			std.bg* queue = (std.bg*)((byte*)ptr + 472);
-			Module1.ts(queue, &glyph, &glyph + 1, (Sprite*)Module1.PushBackSlot(queue, 48));
+			Module1.UninitializedCopySprites(queue, &glyph, &glyph + 1, (Sprite*)Module1.PushBackSlot(queue, 48));
 			*(int*)((byte*)ptr + 464) += width;
 		}
 	}

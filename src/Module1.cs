@@ -891,7 +891,7 @@ internal unsafe partial class Module1
 	internal static unsafe void SetFrame(AnimatedSprite* _this, int frame)
 	{
 		int num = *(int*)((byte*)_this + 72);
-		Animation* ptr = Module1.my((std.s*)((byte*)_this + 56), (uint)num);
+		Animation* ptr = Module1.AnimationVectorAt((std.s*)((byte*)_this + 56), (uint)num);
 		*(int*)((byte*)ptr + 8) = frame;
 	}
 
@@ -949,9 +949,9 @@ internal unsafe partial class Module1
 		}
 		if (153391689U < _Capacity)
 		{
-			Module1.nk();
+			Module1.ThrowAnimationVectorTooLong();
 		}
-		Animation* ptr = Module1.nm((std.u*)_this, _Capacity);
+		Animation* ptr = Module1.AllocateAnimations((std.u*)_this, _Capacity);
 		*(int*)((byte*)_this + 4) = (int)ptr;
 		*(int*)((byte*)_this + 8) = (int)ptr;
 		*(int*)((byte*)_this + 12) = (int)_Capacity * 28 + (int)ptr;
@@ -1059,9 +1059,9 @@ internal unsafe partial class Module1
 		// 268435455 = 4294967295 / 16, the limit for 16-byte Rects.
 		if (268435455U < _Capacity)
 		{
-			Module1.nu();
+			Module1.ThrowRectVectorTooLong();
 		}
-		Rect* ptr = Module1.nw((std.z*)_this, _Capacity);
+		Rect* ptr = Module1.AllocateRects((std.z*)_this, _Capacity);
 		*(int*)((byte*)_this + 4) = (int)ptr;
 		*(int*)((byte*)_this + 8) = (int)ptr;
 		*(int*)((byte*)_this + 12) = (int)_Capacity * 16 + (int)ptr;
@@ -1106,7 +1106,7 @@ internal unsafe partial class Module1
 			}
 			if (count == 0)
 			{
-				Module1.of(_this);
+				Module1.ClearRectVector(_this);
 				return _this;
 			}
 			uint num5 = (uint)(*(int*)((byte*)_this + 4));
@@ -1121,7 +1121,7 @@ internal unsafe partial class Module1
 			}
 			if ((uint)count <= (uint)num4)
 			{
-				Module1.oj((Rect*)num, (Rect*)rightLast, (Rect*)num5);
+				Module1.CopyRects((Rect*)num, (Rect*)rightLast, (Rect*)num5);
 				uint num2 = (uint)(*(int*)((byte*)_Right + 4));
 				int num7;
 				if (num2 == 0U)
@@ -1148,8 +1148,8 @@ internal unsafe partial class Module1
 				if ((uint)count <= (uint)num6)
 				{
 					Rect* ptr3 = (Rect*)(Module1.RectVectorSize(_this) * 16U + num);
-					Module1.oj((Rect*)num, ptr3, (Rect*)num5);
-					*(int*)((byte*)_this + 8) = (int)Module1.ok(_this, ptr3, (Rect*)(*(int*)((byte*)_Right + 8)), (Rect*)(*(int*)((byte*)_this + 8)));
+					Module1.CopyRects((Rect*)num, ptr3, (Rect*)num5);
+					*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyRects(_this, ptr3, (Rect*)(*(int*)((byte*)_Right + 8)), (Rect*)(*(int*)((byte*)_this + 8)));
 				}
 				else
 				{
@@ -1159,7 +1159,7 @@ internal unsafe partial class Module1
 					}
 					if (Module1.AllocateRectVector(_this, Module1.RectVectorSize(_Right)))
 					{
-						*(int*)((byte*)_this + 8) = (int)Module1.ok(_this, (Rect*)(*(int*)((byte*)_Right + 4)), (Rect*)(*(int*)((byte*)_Right + 8)), (Rect*)(*(int*)((byte*)_this + 4)));
+						*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyRects(_this, (Rect*)(*(int*)((byte*)_Right + 4)), (Rect*)(*(int*)((byte*)_Right + 8)), (Rect*)(*(int*)((byte*)_this + 4)));
 					}
 				}
 			}
@@ -1187,7 +1187,7 @@ internal unsafe partial class Module1
 				*(int*)_Ptr = *(int*)_Val;
 				*(int*)((byte*)_Ptr + 4) = *(int*)((byte*)_Val + 4);
 				*(int*)((byte*)_Ptr + 8) = *(int*)((byte*)_Val + 8);
-				Module1.no((std.r*)((byte*)_Ptr + 12), (std.r*)((byte*)_Val + 12));
+				Module1.ConstructRectVectorCopy((std.r*)((byte*)_Ptr + 12), (std.r*)((byte*)_Val + 12));
 				flag = true;
 			}
 		}
@@ -1267,7 +1267,7 @@ internal unsafe partial class Module1
 		}
 		if ((byte)num2 == 0)
 		{
-			Module1.of(ptr2);
+			Module1.ClearRectVector(ptr2);
 		}
 	}
 
@@ -1298,8 +1298,8 @@ internal unsafe partial class Module1
 			Entity* ptr = (Entity*)((byte*)_this + 32);
 			do
 			{
-				*(int*)((byte*)Module1.pt((std.al*)_this, (uint)num) + 4) = *(int*)ptr;
-				Module1.mt((AnimatedSprite*)Module1.pt((std.al*)_this, (uint)num), update);
+				*(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 4) = *(int*)ptr;
+				Module1.mt((AnimatedSprite*)Module1.BlockVectorAt((std.al*)_this, (uint)num), update);
 				num++;
 			}
 			while (num < (int)Module1.BlockVectorSize((std.al*)_this));
@@ -1321,10 +1321,10 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				int spriteX = *(int*)((byte*)Module1.pt((std.al*)_this, (uint)num) + 76) + *(int*)((byte*)_this + 40);
-				*(int*)((byte*)Module1.pt((std.al*)_this, (uint)num) + 24) = spriteX;
-				int spriteY = *(int*)((byte*)Module1.pt((std.al*)_this, (uint)num) + 80) + *(int*)((byte*)_this + 44);
-				*(int*)((byte*)Module1.pt((std.al*)_this, (uint)num) + 28) = spriteY;
+				int spriteX = *(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 76) + *(int*)((byte*)_this + 40);
+				*(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 24) = spriteX;
+				int spriteY = *(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 80) + *(int*)((byte*)_this + 44);
+				*(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 28) = spriteY;
 				num++;
 			}
 			while (num < (int)Module1.BlockVectorSize((std.al*)_this));
@@ -1399,7 +1399,7 @@ internal unsafe partial class Module1
 			}
 			if (count == 0)
 			{
-				Module1.pv(_this);
+				Module1.ClearAnimationVector(_this);
 				return _this;
 			}
 			uint num5 = (uint)(*(int*)((byte*)_this + 4));
@@ -1453,7 +1453,7 @@ internal unsafe partial class Module1
 				{
 					Animation* ptr3 = (Animation*)(Module1.AnimationVectorSize(_this) * 28U + num);
 					Module1.CopyAnimations((Animation*)num, ptr3, (Animation*)num5, default, default, default);
-					*(int*)((byte*)_this + 8) = (int)Module1.qm(_this, ptr3, (Animation*)(*(int*)((byte*)_Right + 8)), (Animation*)(*(int*)((byte*)_this + 8)));
+					*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyAnimations(_this, ptr3, (Animation*)(*(int*)((byte*)_Right + 8)), (Animation*)(*(int*)((byte*)_this + 8)));
 				}
 				else
 				{
@@ -1464,7 +1464,7 @@ internal unsafe partial class Module1
 					}
 					if (Module1.AllocateAnimationVector(_this, Module1.AnimationVectorSize(_Right)))
 					{
-						*(int*)((byte*)_this + 8) = (int)Module1.qm(_this, (Animation*)(*(int*)((byte*)_Right + 4)), (Animation*)(*(int*)((byte*)_Right + 8)), (Animation*)(*(int*)((byte*)_this + 4)));
+						*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyAnimations(_this, (Animation*)(*(int*)((byte*)_Right + 4)), (Animation*)(*(int*)((byte*)_Right + 8)), (Animation*)(*(int*)((byte*)_this + 4)));
 					}
 				}
 			}
@@ -1506,9 +1506,9 @@ internal unsafe partial class Module1
 		// 51130563 = 4294967295 / 84, the limit for 84-byte Blocks.
 		if (51130563U < _Capacity)
 		{
-			Module1.qe();
+			Module1.ThrowBlockVectorTooLong();
 		}
-		Block* ptr = Module1.qg((std.am*)_this, _Capacity);
+		Block* ptr = Module1.AllocateBlocks((std.am*)_this, _Capacity);
 		*(int*)((byte*)_this + 4) = (int)ptr;
 		*(int*)((byte*)_this + 8) = (int)ptr;
 		*(int*)((byte*)_this + 12) = (int)_Capacity * 84 + (int)ptr;
@@ -1596,7 +1596,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				Module1.qh(_Ptr, _Val);
+				Module1.ConstructBlockCopy(_Ptr, _Val);
 				flag = true;
 			}
 		}
@@ -1659,7 +1659,7 @@ internal unsafe partial class Module1
 			}
 			if (count == 0)
 			{
-				Module1.ri(_this);
+				Module1.ClearBlockVector(_this);
 				return _this;
 			}
 			uint num5 = (uint)(*(int*)((byte*)_this + 4));
@@ -1674,7 +1674,7 @@ internal unsafe partial class Module1
 			}
 			if ((uint)count <= (uint)num4)
 			{
-				Block* newLast = Module1.rp((Block*)num, (Block*)rightLast, (Block*)num5);
+				Block* newLast = Module1.CopyBlocks((Block*)num, (Block*)rightLast, (Block*)num5);
 				Block* oldLast = (Block*)(*(int*)((byte*)_this + 8));
 				Block* ptr = newLast;
 				if (newLast != oldLast)
@@ -1712,8 +1712,8 @@ internal unsafe partial class Module1
 				if ((uint)count <= (uint)num6)
 				{
 					Block* ptr3 = (Block*)(Module1.BlockVectorSize(_this) * 84U + num);
-					Module1.rp((Block*)num, ptr3, (Block*)num5);
-					*(int*)((byte*)_this + 8) = (int)Module1.rq(_this, ptr3, (Block*)(*(int*)((byte*)_Right + 8)), (Block*)(*(int*)((byte*)_this + 8)));
+					Module1.CopyBlocks((Block*)num, ptr3, (Block*)num5);
+					*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyBlocks(_this, ptr3, (Block*)(*(int*)((byte*)_Right + 8)), (Block*)(*(int*)((byte*)_this + 8)));
 				}
 				else
 				{
@@ -1724,7 +1724,7 @@ internal unsafe partial class Module1
 					}
 					if (Module1.AllocateBlockVector(_this, Module1.BlockVectorSize(_Right)))
 					{
-						*(int*)((byte*)_this + 8) = (int)Module1.rq(_this, (Block*)(*(int*)((byte*)_Right + 4)), (Block*)(*(int*)((byte*)_Right + 8)), (Block*)(*(int*)((byte*)_this + 4)));
+						*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopyBlocks(_this, (Block*)(*(int*)((byte*)_Right + 4)), (Block*)(*(int*)((byte*)_Right + 8)), (Block*)(*(int*)((byte*)_this + 4)));
 					}
 				}
 			}
@@ -1761,7 +1761,7 @@ internal unsafe partial class Module1
 	internal static unsafe void DestroyEventHandler(Event_Handler* _this)
 	{
 		MouseAndKeyboard* input = (MouseAndKeyboard*)((byte*)_this + 8);
-		Module1.uk((std.bv*)((byte*)input + 1644));
+		Module1.TidyKeyVector((std.bv*)((byte*)input + 1644));
 	}
 
 	internal static unsafe Font* ConstructFont(Font* _this)
@@ -1884,9 +1884,9 @@ internal unsafe partial class Module1
 		// 89478485 = 4294967295 / 48, the limit for 48-byte Sprites.
 		if (89478485U < _Capacity)
 		{
-			Module1.sk();
+			Module1.ThrowSpriteVectorTooLong();
 		}
-		Sprite* ptr = Module1.sm((std.bh*)_this, _Capacity);
+		Sprite* ptr = Module1.AllocateSprites((std.bh*)_this, _Capacity);
 		*(int*)((byte*)_this + 4) = (int)ptr;
 		*(int*)((byte*)_this + 8) = (int)ptr;
 		*(int*)((byte*)_this + 12) = (int)_Capacity * 48 + (int)ptr;
@@ -2021,7 +2021,7 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				Module1.DrawSprite(_this, (Sprite*)Module1.pt((std.al*)ent, (uint)num), surface);
+				Module1.DrawSprite(_this, (Sprite*)Module1.BlockVectorAt((std.al*)ent, (uint)num), surface);
 				num++;
 			}
 			while (num < (int)Module1.BlockVectorSize((std.al*)ent));
@@ -2146,7 +2146,7 @@ internal unsafe partial class Module1
 					{
 						break;
 					}
-					Module1.DrawSprite(_this, Module1.sb((std.bg*)((byte*)ptr + 472), (uint)num2), (SDL_Surface*)(*(int*)ptr2));
+					Module1.DrawSprite(_this, Module1.SpriteVectorAt((std.bg*)((byte*)ptr + 472), (uint)num2), (SDL_Surface*)(*(int*)ptr2));
 					num2++;
 				}
 				Module1.ClearText((Font*)ptr);
@@ -2182,7 +2182,7 @@ internal unsafe partial class Module1
 			}
 			if (count == 0)
 			{
-				Module1.tp(_this);
+				Module1.ClearSpriteVector(_this);
 				return _this;
 			}
 			uint num5 = (uint)(*(int*)((byte*)_this + 4));
@@ -2197,7 +2197,7 @@ internal unsafe partial class Module1
 			}
 			if ((uint)count <= (uint)num4)
 			{
-				Module1.tr((Sprite*)num, (Sprite*)rightLast, (Sprite*)num5);
+				Module1.CopySprites((Sprite*)num, (Sprite*)rightLast, (Sprite*)num5);
 				uint num2 = (uint)(*(int*)((byte*)_Right + 4));
 				int num7;
 				if (num2 == 0U)
@@ -2224,8 +2224,8 @@ internal unsafe partial class Module1
 				if ((uint)count <= (uint)num6)
 				{
 					Sprite* ptr3 = (Sprite*)(Module1.SpriteVectorSize(_this) * 48U + num);
-					Module1.tr((Sprite*)num, ptr3, (Sprite*)num5);
-					*(int*)((byte*)_this + 8) = (int)Module1.ts(_this, ptr3, (Sprite*)(*(int*)((byte*)_Right + 8)), (Sprite*)(*(int*)((byte*)_this + 8)));
+					Module1.CopySprites((Sprite*)num, ptr3, (Sprite*)num5);
+					*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopySprites(_this, ptr3, (Sprite*)(*(int*)((byte*)_Right + 8)), (Sprite*)(*(int*)((byte*)_this + 8)));
 				}
 				else
 				{
@@ -2235,7 +2235,7 @@ internal unsafe partial class Module1
 					}
 					if (Module1.AllocateSpriteVector(_this, Module1.SpriteVectorSize(_Right)))
 					{
-						*(int*)((byte*)_this + 8) = (int)Module1.ts(_this, (Sprite*)(*(int*)((byte*)_Right + 4)), (Sprite*)(*(int*)((byte*)_Right + 8)), (Sprite*)(*(int*)((byte*)_this + 4)));
+						*(int*)((byte*)_this + 8) = (int)Module1.UninitializedCopySprites(_this, (Sprite*)(*(int*)((byte*)_Right + 4)), (Sprite*)(*(int*)((byte*)_Right + 8)), (Sprite*)(*(int*)((byte*)_this + 4)));
 					}
 				}
 			}
@@ -2278,7 +2278,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe Tile* CopyTile(Tile* _this, Tile* _obj)
 	{
-		Module1.rc((Entity*)_this, (Entity*)_obj);
+		Module1.AssignEntity((Entity*)_this, (Entity*)_obj);
 		*(int*)((byte*)_this + 60) = *(int*)((byte*)_obj + 60);
 		*(int*)((byte*)_this + 64) = *(int*)((byte*)_obj + 64);
 		*(int*)((byte*)_this + 68) = *(int*)((byte*)_obj + 68);
@@ -2299,13 +2299,13 @@ internal unsafe partial class Module1
 
 	internal static unsafe void DestroyKeyVector(std.bu* _this)
 	{
-		Module1.uk((std.bv*)_this);
+		Module1.TidyKeyVector((std.bv*)_this);
 	}
 
 	internal static unsafe void DestroyMouseAndKeyboard(MouseAndKeyboard* _this)
 	{
 		std.bu* keys = (std.bu*)((byte*)_this + 1644);
-		Module1.uk((std.bv*)keys);
+		Module1.TidyKeyVector((std.bv*)keys);
 	}
 
 	/// <summary>

@@ -17,9 +17,9 @@ internal unsafe partial class Module1
 		{
 			*(int*)((byte*)_this + 72) = *(int*)((byte*)_this + 4);
 			Module1.SetFrame(_this, 0);
-			*(int*)((byte*)Module1.my(animations, (uint)(*(int*)((byte*)_this + 72))) + 4) = *(int*)_this;
+			*(int*)((byte*)Module1.AnimationVectorAt(animations, (uint)(*(int*)((byte*)_this + 72))) + 4) = *(int*)_this;
 		}
-		Animation* animation = Module1.my(animations, (uint)(*(int*)((byte*)_this + 72)));
+		Animation* animation = Module1.AnimationVectorAt(animations, (uint)(*(int*)((byte*)_this + 72)));
 		std.r* frames = (std.r*)((byte*)animation + 12);
 		if (*(int*)_this - *(int*)((byte*)animation + 4) >= *(int*)animation)
 		{
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
 	internal static unsafe void AddFrame(Animation* _this, Rect* frame)
 	{
 		std.r* rects = (std.r*)((byte*)_this + 12);
-		Module1.ok(rects, frame, frame + 1, (Rect*)Module1.PushBackSlot(rects, 16));
+		Module1.UninitializedCopyRects(rects, frame, frame + 1, (Rect*)Module1.PushBackSlot(rects, 16));
 	}
 
 	/// <summary>
@@ -80,14 +80,14 @@ internal unsafe partial class Module1
 	internal static unsafe void AddAnimation(Block* _this, Animation* animation)
 	{
 		std.s* list = (std.s*)((byte*)_this + 56);
-		Module1.qm(list, animation, animation + 1, (Animation*)Module1.PushBackSlot(list, 28));
+		Module1.UninitializedCopyAnimations(list, animation, animation + 1, (Animation*)Module1.PushBackSlot(list, 28));
 		Module1.DestroyAnimationFrames(animation);
 		Module1.delete(animation);
 	}
 
 	internal static unsafe void AddBlock(Entity* _this, Block* block)
 	{
-		Module1.rq((std.al*)_this, block, block + 1, (Block*)Module1.PushBackSlot(_this, 84));
+		Module1.UninitializedCopyBlocks((std.al*)_this, block, block + 1, (Block*)Module1.PushBackSlot(_this, 84));
 		Module1.DestroyBlock(block);
 		Module1.delete(block);
 	}

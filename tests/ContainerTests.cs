@@ -77,13 +77,13 @@ public unsafe class ContainerTests
 		std.s* target = ContainerTests.Animations(3);
 		Module1.AssignAnimationVector(target, source);
 		Assert.Equal(2U, Module1.AnimationVectorSize(target));
-		Assert.Equal(1, *(int*)Module1.my(target, 1U));
-		std.r* frames = (std.r*)((byte*)Module1.my(target, 0U) + 12);
+		Assert.Equal(1, *(int*)Module1.AnimationVectorAt(target, 1U));
+		std.r* frames = (std.r*)((byte*)Module1.AnimationVectorAt(target, 0U) + 12);
 		Assert.Equal(new[] { 20, 21 }, ContainerTests.Firsts(frames));
-		Assert.NotEqual(Native.Int(frames, 4), Native.Int((byte*)Module1.my(source, 0U) + 12, 4));
+		Assert.NotEqual(Native.Int(frames, 4), Native.Int((byte*)Module1.AnimationVectorAt(source, 0U) + 12, 4));
 		Module1.AssignAnimationVector(target, ContainerTests.Animations(4));
 		Assert.Equal(1U, Module1.AnimationVectorSize(target));
-		Assert.Equal(new[] { 40, 41, 42, 43 }, ContainerTests.Firsts((std.r*)((byte*)Module1.my(target, 0U) + 12)));
+		Assert.Equal(new[] { 40, 41, 42, 43 }, ContainerTests.Firsts((std.r*)((byte*)Module1.AnimationVectorAt(target, 0U) + 12)));
 		Module1.AssignAnimationVector(target, (std.s*)Module1.@new(16U));
 		Assert.Equal(0U, Module1.AnimationVectorSize(target));
 	}
@@ -98,10 +98,10 @@ public unsafe class ContainerTests
 		Assert.Equal(1U, Module1.BlockVectorSize((std.al*)tile));
 		Assert.Equal(3, Native.Int(tile, 32));
 		Assert.Equal(288, Module1.GetX((Entity*)tile));
-		Block* block = Module1.pt((std.al*)tile, 0U);
+		Block* block = Module1.BlockVectorAt((std.al*)tile, 0U);
 		Assert.Equal(32, Native.Int(block, 32));
 		Assert.Equal(4U, Module1.AnimationVectorSize((std.s*)((byte*)block + 56)));
-		Assert.NotEqual(Native.Int(block, 60), Native.Int(Module1.pt((std.al*)entity, 0U), 60));
+		Assert.NotEqual(Native.Int(block, 60), Native.Int(Module1.BlockVectorAt((std.al*)entity, 0U), 60));
 		Module1.AssignBlockVector((std.al*)tile, (std.al*)Module1.@new(16U));
 		Assert.Equal(0U, Module1.BlockVectorSize((std.al*)tile));
 	}

@@ -30,7 +30,7 @@ public unsafe class FrameTests
 		}
 		Assert.Equal(576, Module1.GetX(player));
 		Assert.Equal(224, Module1.GetY(player));
-		Assert.Equal(576, Native.Int(Module1.pt((std.al*)player, 0U), 24));
+		Assert.Equal(576, Native.Int(Module1.BlockVectorAt((std.al*)player, 0U), 24));
 	}
 
 	[Fact]

@@ -41,12 +41,12 @@ public unsafe class GraphicsTests
 		int x = 5;
 		for (uint i = 0; i < 3; i++)
 		{
-			Assert.Equal(x, Native.Int(Module1.sb(queue, i), 24));
-			Assert.Equal(7, Native.Int(Module1.sb(queue, i), 28));
+			Assert.Equal(x, Native.Int(Module1.SpriteVectorAt(queue, i), 24));
+			Assert.Equal(7, Native.Int(Module1.SpriteVectorAt(queue, i), 28));
 			x += Module1.GetLetterWidth(ptr, (sbyte)"A b"[(int)i]);
 		}
-		Assert.Equal(16, Native.Int(Module1.sb(queue, 2U), 8));
-		Assert.Equal(48, Native.Int(Module1.sb(queue, 2U), 12));
+		Assert.Equal(16, Native.Int(Module1.SpriteVectorAt(queue, 2U), 8));
+		Assert.Equal(48, Native.Int(Module1.SpriteVectorAt(queue, 2U), 12));
 		Module1.DrawText(graphics);
 		Assert.Equal(0U, Module1.SpriteVectorSize(queue));
 	}

@@ -8,11 +8,11 @@ public unsafe class ReaderTests
 		Entity* entity = Native.ReadEntity("data/entity.txt");
 		Assert.Equal(new[] { 288, 224, 32, 32 }, new[] { Module1.GetX(entity), Module1.GetY(entity), Module1.GetWidth(entity), Module1.GetHeight(entity) });
 		Assert.Equal(1U, Module1.BlockVectorSize((std.al*)entity));
-		Block* block = Module1.pt((std.al*)entity, 0U);
+		Block* block = Module1.BlockVectorAt((std.al*)entity, 0U);
 		Assert.Equal(288, Native.Int(block, 24));
 		std.s* animations = (std.s*)((byte*)block + 56);
 		Assert.Equal(4U, Module1.AnimationVectorSize(animations));
-		Animation* animation = Module1.my(animations, 3U);
+		Animation* animation = Module1.AnimationVectorAt(animations, 3U);
 		Assert.Equal(150, *(int*)animation);
 		std.r* frames = (std.r*)((byte*)animation + 12);
 		Assert.Equal(2U, Module1.RectVectorSize(frames));
@@ -35,8 +35,8 @@ public unsafe class ReaderTests
 		Tile* grass = tiles + 12 * 20 + 2;
 		Assert.Equal(2, Native.Int(grass, 60));
 		Assert.Equal(0, Module1.GetTileType(grass));
-		Assert.Equal(64, Native.Int(Module1.pt((std.al*)grass, 0U), 8));
-		Assert.Equal(384, Native.Int(Module1.pt((std.al*)grass, 0U), 28));
+		Assert.Equal(64, Native.Int(Module1.BlockVectorAt((std.al*)grass, 0U), 8));
+		Assert.Equal(384, Native.Int(Module1.BlockVectorAt((std.al*)grass, 0U), 28));
 	}
 
 	[Fact]
@@ -50,7 +50,7 @@ public unsafe class ReaderTests
 	public void TheAnimationStepsWrapsAndSwitches()
 	{
 		Entity* entity = Native.ReadEntity("data/entity.txt");
-		Block* block = Module1.pt((std.al*)entity, 0U);
+		Block* block = Module1.BlockVectorAt((std.al*)entity, 0U);
 		int[] stamps = { 100, 160, 320, 400 };
 		int[] sourceX = { 0, 32, 0, 0 };
 		for (int i = 0; i < stamps.Length; i++)
