@@ -65,7 +65,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Puts one pixel on the 32-bit screen; a point off the screen is left out.
 	/// </summary>
-	internal static unsafe void tm(Graphics* _this, int x, int y, uint color)
+	internal static unsafe void PutPixel(Graphics* _this, int x, int y, uint color)
 	{
 		SDL_Surface* screen = (SDL_Surface*)(*(int*)((byte*)_this + 20));
 		if (x < 0 || y < 0 || x >= screen->w || y >= screen->h)

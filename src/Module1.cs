@@ -1299,7 +1299,7 @@ internal unsafe partial class Module1
 			do
 			{
 				*(int*)((byte*)Module1.BlockVectorAt((std.al*)_this, (uint)num) + 4) = *(int*)ptr;
-				Module1.mt((AnimatedSprite*)Module1.BlockVectorAt((std.al*)_this, (uint)num), update);
+				Module1.StepAnimation((AnimatedSprite*)Module1.BlockVectorAt((std.al*)_this, (uint)num), update);
 				num++;
 			}
 			while (num < (int)Module1.BlockVectorSize((std.al*)_this));
@@ -2063,7 +2063,7 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Draws the line as a band whose thickness is the int at +2360. Row offsets run from 0 to
-	/// thickness - 1 below y, one pixel per call to tm.
+	/// thickness - 1 below y, one pixel per call to PutPixel.
 	/// </summary>
 	internal static unsafe void DrawHorizontalLine(Graphics* _this, int x, int y, int length, uint color)
 	{
@@ -2078,7 +2078,7 @@ internal unsafe partial class Module1
 					int num2 = x + i;
 					do
 					{
-						Module1.tm(_this, num2, *(int*)((byte*)_this + 2360) - num + y, color);
+						Module1.PutPixel(_this, num2, *(int*)((byte*)_this + 2360) - num + y, color);
 						num--;
 					}
 					while (num > 0);
@@ -2104,7 +2104,7 @@ internal unsafe partial class Module1
 				{
 					do
 					{
-						Module1.tm(_this, x - num + *(int*)((byte*)_this + 2360), num2 + y, color);
+						Module1.PutPixel(_this, x - num + *(int*)((byte*)_this + 2360), num2 + y, color);
 						num2++;
 					}
 					while (num2 < length);

@@ -10,7 +10,7 @@ internal unsafe partial class Module1
 	/// ticks (Animation+0) has passed since its last step (Animation+4), against the stamp that
 	/// DrawSprite leaves at +0; then cuts that frame into the source rectangle.
 	/// </summary>
-	internal static unsafe void mt(AnimatedSprite* _this, int update)
+	internal static unsafe void StepAnimation(AnimatedSprite* _this, int update)
 	{
 		std.s* animations = (std.s*)((byte*)_this + 56);
 		if (*(int*)((byte*)_this + 4) != *(int*)((byte*)_this + 72))
