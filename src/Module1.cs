@@ -576,11 +576,11 @@ internal unsafe partial class Module1
 	internal static bool NeedsInitialization()
 	{
 		int num;
-		if (kq() && !Module1.cq)
+		if (HasPerProcess() && !Module1.defaultDomainInitializedPerProcess)
 		{
 			num = 1;
 		}
-		else if (kr() && !Module1.cs && __native_startup_state == __enative_startup_state.uninitialized)
+		else if (HasNative() && !Module1.defaultDomainInitializedNative && __native_startup_state == __enative_startup_state.uninitialized)
 		{
 			num = 1;
 		}
@@ -629,7 +629,7 @@ internal unsafe partial class Module1
 	internal static void InitializeDefaultAppDomain(b.LanguageSupport* _this)
 	{
 		Module1.AssignRoot((d*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.kt();
+		Module1.InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -651,14 +651,14 @@ internal unsafe partial class Module1
 	internal static int UninitializeDefaultDomain(void* cookie)
 	{
 		Module1._exit_callback();
-		Module1.cq = false;
-		if (Module1.cw)
+		Module1.defaultDomainInitializedPerProcess = false;
+		if (Module1.nativeStartedHere)
 		{
 			Module1._cexit();
 			Module1.__native_startup_state = __enative_startup_state.uninitialized;
-			Module1.cw = false;
+			Module1.nativeStartedHere = false;
 		}
-		Module1.cs = false;
+		Module1.defaultDomainInitializedNative = false;
 		return 0;
 	}
 
@@ -672,11 +672,11 @@ internal unsafe partial class Module1
 	{
 		if (Module1.initialized != 0 && Interlocked.Exchange(ref Module1.uninitialized, 1) == 0)
 		{
-			bool flag = Interlocked.Decrement(ref Module1.ct) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.domainCount) == 0;
 			Module1._app_exit_callback();
 			if (flag)
 			{
-				Module1.lk();
+				Module1.UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -687,11 +687,11 @@ internal unsafe partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref Module1.ct) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.domainCount) == 0;
 			Module1.UninitializeAppDomain();
 			if (flag)
 			{
-				Module1.lk();
+				Module1.UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception ex)
@@ -724,10 +724,10 @@ internal unsafe partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.ct);
+				Interlocked.Increment(ref Module1.domainCount);
 				flag = true;
 			}
-			Module1.lh(_this);
+			Module1._Initialize(_this);
 		}
 		catch (Exception ex)
 		{
@@ -794,18 +794,18 @@ internal unsafe partial class Module1
 
 	internal static unsafe void RegisterAppDomainCleanup()
 	{
-		Module1._atexit_m_appdomain((delegate*<void>)(&Module1.ly));
+		Module1._atexit_m_appdomain((delegate*<void>)(&Module1.FinalizeAtExitLock));
 	}
 
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool EnsureAppDomainReady()
 	{
-		if (!Module1.lw())
+		if (!Module1.IsAtExitLockInitialized())
 		{
-			Module1.lv();
+			Module1.InitializeAtExitLock();
 		}
-		return Module1.lw();
+		return Module1.IsAtExitLockInitialized();
 	}
 
 	/// <summary>
@@ -820,9 +820,9 @@ internal unsafe partial class Module1
 		if (Module1.EnsureAppDomainReady() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			Module1.de = (delegate*<void>*)intPtr.ToPointer();
-			Module1.dd = Module1.de;
-			Module1.dc = 32U;
+			Module1.__onexitbegin_m = (delegate*<void>*)intPtr.ToPointer();
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32U;
 			result = 1;
 		}
 		return result;

@@ -7,19 +7,19 @@ using System.Runtime.InteropServices;
 /// </summary>
 internal unsafe partial class Module1
 {
-	internal static bool cq;
+	internal static bool defaultDomainInitializedPerProcess;
 
-	internal static bool cs;
+	internal static bool defaultDomainInitializedNative;
 
-	internal static bool cw;
+	internal static bool nativeStartedHere;
 
-	internal static int ct;
+	internal static int domainCount;
 
-	internal static void* de;
+	internal static void* __onexitbegin_m;
 
-	internal static void* dd;
+	internal static void* __onexitend_m;
 
-	internal static uint dc;
+	internal static uint __exit_list_size;
 
 	internal static uint __native_dllmain_reason = 4294967295U;
 
@@ -56,23 +56,23 @@ internal unsafe partial class Module1
 	/// with its runtime.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool kq()
+	internal static bool HasPerProcess()
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool kr()
+	internal static bool HasNative()
 	{
 		return true;
 	}
 
-	internal static unsafe void kt()
+	internal static unsafe void InitializeDefaultDomain()
 	{
 		Module1.DoNothing(null);
 	}
 
-	internal static unsafe void lk()
+	internal static unsafe void UninitializeDefaultDomain()
 	{
 		Module1.UninitializeDefaultDomain(null);
 	}
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
 	/// LanguageSupport::_Initialize: the default domain, vtables, native, per-process and
 	/// per-app-domain steps, each recording its progress, then the unload handler.
 	/// </summary>
-	internal static unsafe void lh(b.LanguageSupport* _this)
+	internal static unsafe void _Initialize(b.LanguageSupport* _this)
 	{
 		Module1.isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		if (Module1.isDefaultDomain && Module1.NeedsInitialization())
@@ -103,14 +103,14 @@ internal unsafe partial class Module1
 			if (Module1.__native_startup_state == __enative_startup_state.uninitialized)
 			{
 				Module1.__native_startup_state = __enative_startup_state.initialized;
-				Module1.cw = true;
+				Module1.nativeStartedHere = true;
 			}
-			Module1.cs = true;
+			Module1.defaultDomainInitializedNative = true;
 			Module1.initializedNative = b.Progress.State.Finished;
 			Module1.AssignRoot((d*)_this, "The C++ module failed to load during process initialization.\n");
 			Module1.initializedPerProcess = b.Progress.State.Started;
 			Module1._initatexit_m();
-			Module1.cq = true;
+			Module1.defaultDomainInitializedPerProcess = true;
 			Module1.initializedPerProcess = b.Progress.State.Finished;
 		}
 		Module1.AssignRoot((d*)_this, "The C++ module failed to load during appdomain initialization.\n");
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Creates the at-exit lock: a handle to an object, kept in appDomainRoot.
 	/// </summary>
-	internal static unsafe void lv()
+	internal static unsafe void InitializeAtExitLock()
 	{
 		fixed (b.i* root = &Module1.appDomainRoot)
 		{
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool lw()
+	internal static unsafe bool IsAtExitLockInitialized()
 	{
 		fixed (b.i* root = &Module1.appDomainRoot)
 		{
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The app-domain clean-up that RegisterAppDomainCleanup registers: frees the at-exit lock.
 	/// </summary>
-	internal static unsafe void ly()
+	internal static unsafe void FinalizeAtExitLock()
 	{
 		fixed (b.i* root = &Module1.appDomainRoot)
 		{
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void _exit_callback()
 	{
-		Module1.RunExitList(ref Module1.de, ref Module1.dd);
+		Module1.RunExitList(ref Module1.__onexitbegin_m, ref Module1.__onexitend_m);
 	}
 
 	/// <summary>

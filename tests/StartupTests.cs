@@ -43,7 +43,7 @@ public unsafe class StartupTests
 	[Fact]
 	public void FailedInitializeUndoesTheDomainCountAndSurfacesTheMessage()
 	{
-		int domains = Module1.ct;
+		int domains = Module1.domainCount;
 		b.LanguageSupport languageSupport;
 		Module1.ConstructLanguageSupport(&languageSupport);
 		// The loader lock is held: managed code may not start the native part.
@@ -64,6 +64,6 @@ public unsafe class StartupTests
 			Module1.initializedNative = b.Progress.State.Finished;
 			Module1.DestroyLanguageSupport(&languageSupport);
 		}
-		Assert.Equal(domains, Module1.ct);
+		Assert.Equal(domains, Module1.domainCount);
 	}
 }
