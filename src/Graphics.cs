@@ -81,7 +81,7 @@ internal unsafe partial class Module1
 	/// Opens a file for reading, or reports that it does not open.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool OpenFile(std.ba* stream, sbyte* file)
+	internal static unsafe bool OpenFile(std.ifstream* stream, sbyte* file)
 	{
 		// Mode ios_base::in, protection _SH_DENYNO, and the virtual base constructed.
 		Module1.ConstructFileStream(stream, file, 1, 64, 1);
@@ -101,26 +101,26 @@ internal unsafe partial class Module1
 	{
 		int index = *(int*)((byte*)_this + 16);
 		Font* font = (Font*)((byte*)_this + 396 + index * 488);
-		std.ba stream;
+		std.ifstream stream;
 		if (!Module1.OpenFile(&stream, file))
 		{
 			Module1.DestroyFileStream(&stream);
 			return -1;
 		}
 		Module1.ConstructFont(font);
-		std.q word;
+		std.basic_string word;
 		Module1.ConstructString(&word);
-		Module1.ReadString((std.az*)(&stream), &word);
+		Module1.ReadString((std.istream*)(&stream), &word);
 		sbyte* name = Module1.GetStringData(&word);
 		for (int i = 0; i < 31 && name[i] != 0; i++)
 		{
 			*((sbyte*)font + 428 + i) = name[i];
 		}
-		Module1.ReadString((std.az*)(&stream), &word);
+		Module1.ReadString((std.istream*)(&stream), &word);
 		Module1.LoadImage(_this, 1, Module1.GetStringData(&word));
 		for (int i = 0; i < 95; i++)
 		{
-			Module1.ReadInt((std.az*)(&stream), (int*)((byte*)font + 48 + i * 4));
+			Module1.ReadInt((std.istream*)(&stream), (int*)((byte*)font + 48 + i * 4));
 		}
 		Module1.DestroyString(&word);
 		Module1.CloseFile(&stream);

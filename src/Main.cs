@@ -14,10 +14,10 @@ internal unsafe partial class Module1
 		SDL_Surface* sheet = Module1.LoadImage(graphics, 2, Module1.Text("data/entity.bmp"));
 		int font = Module1.LoadFont(graphics, Module1.Text("data/font.txt"));
 		TileReader* tileReader = (TileReader*)Module1.@new(28U);
-		Module1.ConstructString((std.q*)tileReader, Module1.Text("data/level.txt"));
+		Module1.ConstructString((std.basic_string*)tileReader, Module1.Text("data/level.txt"));
 		Level* level = Module1.ReadLevel(tileReader);
 		EntityReader* entityReader = (EntityReader*)Module1.@new(28U);
-		Module1.ConstructString((std.q*)entityReader, Module1.Text("data/entity.txt"));
+		Module1.ConstructString((std.basic_string*)entityReader, Module1.Text("data/entity.txt"));
 		Entity* player = Module1.ReadEntity(entityReader);
 		Event_Handler* events = Module1.ConstructEventHandler((Event_Handler*)Module1.@new(1668U));
 		MouseAndKeyboard* input = (MouseAndKeyboard*)((byte*)events + 8);

@@ -119,22 +119,22 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ConstructStringCopy", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.q* ConstructString(std.q* p0, std.q* p1);
+	public static extern std.basic_string* ConstructString(std.basic_string* p0, std.basic_string* p1);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_DestroyString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyString(std.q* p0);
+	public static extern void DestroyString(std.basic_string* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_GetStringData", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern sbyte* GetStringData(std.q* p0);
+	public static extern sbyte* GetStringData(std.basic_string* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ConstructStringFromChars", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.q* ConstructString(std.q* p0, sbyte* p1);
+	public static extern std.basic_string* ConstructString(std.basic_string* p0, sbyte* p1);
 
 	[DllImport("msvcr90.dll", EntryPoint = "msvc_new", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -252,88 +252,88 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_EndLine", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ay* EndLine(std.ay* p0);
+	public static extern std.ostream* EndLine(std.ostream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_DestroyFileStream", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void DestroyFileStream(std.ba* p0);
+	public static extern void DestroyFileStream(std.ifstream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ConstructString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.q* ConstructString(std.q* p0);
+	public static extern std.basic_string* ConstructString(std.basic_string* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_SetStreamState", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void SetStreamState(std.bc* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public static extern void SetStreamState(std.ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_GetStreamBuffer", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.bb* GetStreamBuffer(std.bc* p0);
+	public static extern std.streambuf* GetStreamBuffer(std.ios* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_FlushStream", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ay* FlushStream(std.ay* p0);
+	public static extern std.ostream* FlushStream(std.ostream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ReadInt", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.az* ReadInt(std.az* p0, int* p1);
+	public static extern std.istream* ReadInt(std.istream* p0, int* p1);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ConstructFileStream", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ba* ConstructFileStream(std.ba* p0, sbyte* p1, int p2, int p3, int p4);
+	public static extern std.ifstream* ConstructFileStream(std.ifstream* p0, sbyte* p1, int p2, int p3, int p4);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_IsFileOpen", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool IsFileOpen(std.ba* p0);
+	public static extern bool IsFileOpen(std.ifstream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_CloseFile", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void CloseFile(std.ba* p0);
+	public static extern void CloseFile(std.ifstream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_PutChar", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int PutChar(std.bb* p0, sbyte p1);
+	public static extern int PutChar(std.streambuf* p0, sbyte p1);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_LockBuffer", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void LockBuffer(std.bb* p0);
+	public static extern void LockBuffer(std.streambuf* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_UnlockBuffer", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void UnlockBuffer(std.bb* p0);
+	public static extern void UnlockBuffer(std.streambuf* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_GetTiedStream", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ay* GetTiedStream(std.bc* p0);
+	public static extern std.ostream* GetTiedStream(std.ios* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_FinishOutput", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void FinishOutput(std.ay* p0);
+	public static extern void FinishOutput(std.ostream* p0);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_PutChars", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int PutChars(std.bb* p0, sbyte* p1, int p2);
+	public static extern int PutChars(std.streambuf* p0, sbyte* p1, int p2);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_GetFillChar", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern sbyte GetFillChar(std.bc* p0);
+	public static extern sbyte GetFillChar(std.ios* p0);
 
 	[DllImport("msvcr90.dll", EntryPoint = "msvc_strcat_s", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -343,7 +343,7 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ReadString", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.az* ReadString(std.az* p0, std.q* p1);
+	public static extern std.istream* ReadString(std.istream* p0, std.basic_string* p1);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_IsUncaughtException", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -354,13 +354,13 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_ReadLine", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.az* ReadLine(std.az* p0, std.q* p1);
+	public static extern std.istream* ReadLine(std.istream* p0, std.basic_string* p1);
 
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_StringEquals", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern bool StringEquals(std.q* p0, sbyte* p1);
+	public static extern bool StringEquals(std.basic_string* p0, sbyte* p1);
 
 	[DllImport("SDL.dll", EntryPoint = "SDL_NumJoysticks", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -499,7 +499,7 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_WriteInt", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ay* WriteInt(std.ay* p0, int p1);
+	public static extern std.ostream* WriteInt(std.ostream* p0, int p1);
 
 	[DllImport("SDL.dll", EntryPoint = "SDL_GetMouseState", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -514,7 +514,7 @@ internal unsafe partial class Module1
 	[DllImport("msvcp90.dll", EntryPoint = "msvc_WriteString", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern std.ay* WriteString(std.ay* p0, std.q* p1);
+	public static extern std.ostream* WriteString(std.ostream* p0, std.basic_string* p1);
 
 	/// <summary>
 	/// Returns true when neither native entry reason has been recorded (value 0xFFFFFFFF means
@@ -876,7 +876,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe sbyte* GetLogicErrorMessage(std.logic_error* _this)
 	{
-		return Module1.GetStringData((std.q*)((byte*)_this + 12));
+		return Module1.GetStringData((std.basic_string*)((byte*)_this + 12));
 	}
 
 	internal static unsafe void DestroyAnimatedSprite(AnimatedSprite* _this)
@@ -1638,7 +1638,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void DestroyEntityReader(EntityReader* _this)
 	{
-		Module1.DestroyString((std.q*)_this);
+		Module1.DestroyString((std.basic_string*)_this);
 	}
 
 	/// <summary>
@@ -2604,6 +2604,6 @@ internal unsafe partial class Module1
 
 	internal static unsafe void DestroyTileReader(TileReader* _this)
 	{
-		Module1.DestroyString((std.q*)_this);
+		Module1.DestroyString((std.basic_string*)_this);
 	}
 }

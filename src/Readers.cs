@@ -35,7 +35,7 @@ internal unsafe partial class Module1
 	/// "animation" with its delay and "frames" with their count and rectangles; returns the block
 	/// in operator-new memory.
 	/// </summary>
-	internal static unsafe Block* ReadBlock(std.az* stream, std.q* word)
+	internal static unsafe Block* ReadBlock(std.istream* stream, std.basic_string* word)
 	{
 		Block* block = (Block*)Module1.@new(84U);
 		int animations = 0;
@@ -100,11 +100,11 @@ internal unsafe partial class Module1
 	internal static unsafe Entity* ReadEntity(EntityReader* _this)
 	{
 		Entity* entity = (Entity*)Module1.@new(60U);
-		std.ba stream;
-		if (Module1.OpenFile(&stream, Module1.GetStringData((std.q*)_this)))
+		std.ifstream stream;
+		if (Module1.OpenFile(&stream, Module1.GetStringData((std.basic_string*)_this)))
 		{
-			std.az* input = (std.az*)(&stream);
-			std.q word;
+			std.istream* input = (std.istream*)(&stream);
+			std.basic_string word;
 			Module1.ConstructString(&word);
 			int blocks = 0;
 			Module1.ReadString(input, &word);
@@ -137,11 +137,11 @@ internal unsafe partial class Module1
 	internal static unsafe Level* ReadLevel(TileReader* _this)
 	{
 		Level* level = (Level*)Module1.@new(48U);
-		std.ba stream;
-		if (Module1.OpenFile(&stream, Module1.GetStringData((std.q*)_this)))
+		std.ifstream stream;
+		if (Module1.OpenFile(&stream, Module1.GetStringData((std.basic_string*)_this)))
 		{
-			std.az* input = (std.az*)(&stream);
-			std.q word;
+			std.istream* input = (std.istream*)(&stream);
+			std.basic_string word;
 			Module1.ConstructString(&word);
 			int columns = 0;
 			int rows = 0;

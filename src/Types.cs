@@ -212,7 +212,7 @@ namespace std
 	// basic_string<char>.
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct q
+	internal struct basic_string
 	{
 	}
 
@@ -298,34 +298,34 @@ namespace std
 	{
 	}
 
-	// ostream, istream, ifstream, streambuf and basic_ios of char, and ios_base.
+	// The streams of char (ios is basic_ios<char>), and ios_base.
 	[StructLayout(LayoutKind.Sequential, Size = 76)]
 	[NativeCppClass]
-	internal struct ay
+	internal struct ostream
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 80)]
 	[NativeCppClass]
-	internal struct az
+	internal struct istream
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 184)]
 	[NativeCppClass]
-	internal struct ba
+	internal struct ifstream
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 60)]
 	[NativeCppClass]
-	internal struct bb
+	internal struct streambuf
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 72)]
 	[NativeCppClass]
-	internal struct bc
+	internal struct ios
 	{
 	}
 

@@ -68,14 +68,14 @@ internal static unsafe class Native
 	internal static Entity* ReadEntity(string file)
 	{
 		EntityReader* reader = (EntityReader*)Module1.@new(28U);
-		Module1.ConstructString((std.q*)reader, Native.Text(file));
+		Module1.ConstructString((std.basic_string*)reader, Native.Text(file));
 		return Module1.ReadEntity(reader);
 	}
 
 	internal static Level* ReadLevel(string file)
 	{
 		TileReader* reader = (TileReader*)Module1.@new(28U);
-		Module1.ConstructString((std.q*)reader, Native.Text(file));
+		Module1.ConstructString((std.basic_string*)reader, Native.Text(file));
 		return Module1.ReadLevel(reader);
 	}
 
