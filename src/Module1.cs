@@ -33,7 +33,7 @@ internal unsafe partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static b.i appDomainRoot;
+	internal static b.ObjectRoot appDomainRoot;
 
 	// The exit lists hold delegate*<void> entries but are typed void*: Mono's JIT cannot compile a
 	// pointer to a function pointer.
@@ -628,14 +628,14 @@ internal unsafe partial class Module1
 
 	internal static void InitializeDefaultAppDomain(b.LanguageSupport* _this)
 	{
-		Module1.AssignRoot((d*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
 	internal static unsafe void InitializeUninitializer(b.LanguageSupport* _this)
 	{
-		Module1.AssignRoot((d*)_this, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterModuleUninitializer(new EventHandler(Module1.DomainUnload));
 	}
 
@@ -717,7 +717,7 @@ internal unsafe partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			Module1.AssignRoot((d*)_this, "The C++ module failed to load.\n");
+			Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -735,7 +735,7 @@ internal unsafe partial class Module1
 			{
 				Module1.Cleanup(_this, ex);
 			}
-			Module1.ThrowModuleLoadException(Module1.GetRootString((d*)_this), ex);
+			Module1.ThrowModuleLoadException(Module1.GetRootString((StringRoot*)_this), ex);
 		}
 		catch
 		{
@@ -743,19 +743,19 @@ internal unsafe partial class Module1
 			{
 				Module1.Cleanup(_this, null);
 			}
-			Module1.ThrowModuleLoadException(Module1.GetRootString((d*)_this), null);
+			Module1.ThrowModuleLoadException(Module1.GetRootString((StringRoot*)_this), null);
 		}
 	}
 
 	internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* _this)
 	{
-		Module1.ConstructRoot((d*)_this);
+		Module1.ConstructRoot((StringRoot*)_this);
 		return _this;
 	}
 
 	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* _this)
 	{
-		Module1.DestroyRoot((d*)_this);
+		Module1.DestroyRoot((StringRoot*)_this);
 	}
 
 	/// <summary>
@@ -763,7 +763,7 @@ internal unsafe partial class Module1
 	/// process. DestroyRoot frees it and zeroes the field, so the root must not be read after that.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal static unsafe d* ConstructRoot(d* _this)
+	internal static unsafe StringRoot* ConstructRoot(StringRoot* _this)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(int*)_this = handle.ToInt32();
@@ -771,7 +771,7 @@ internal unsafe partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static unsafe void DestroyRoot(d* _this)
+	internal static unsafe void DestroyRoot(StringRoot* _this)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)_this);
 		handle.Free();
@@ -779,14 +779,14 @@ internal unsafe partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static unsafe d* AssignRoot(d* _this, string s)
+	internal static unsafe StringRoot* AssignRoot(StringRoot* _this, string s)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)_this);
 		handle.Target = s;
 		return _this;
 	}
 
-	internal static unsafe string GetRootString(d* _this)
+	internal static unsafe string GetRootString(StringRoot* _this)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)_this);
 		return (string)handle.Target;
@@ -846,7 +846,7 @@ internal unsafe partial class Module1
 	/// A zero stored handle yields null instead of a GCHandle.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal static unsafe ValueType GetRootHandle(b.i* root)
+	internal static unsafe ValueType GetRootHandle(b.ObjectRoot* root)
 	{
 		uint num = (uint)(*(int*)root);
 		if (num != 0U)

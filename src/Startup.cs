@@ -89,12 +89,12 @@ internal unsafe partial class Module1
 			Module1.InitializeDefaultAppDomain(_this);
 		}
 		// The host's loader leaves no vtables to fix up.
-		Module1.AssignRoot((d*)_this, "The C++ module failed to load during vtable initialization.\n");
+		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during vtable initialization.\n");
 		Module1.initializedVtables = b.Progress.State.Started;
 		Module1.initializedVtables = b.Progress.State.Finished;
 		if (Module1.isDefaultDomain)
 		{
-			Module1.AssignRoot((d*)_this, "The C++ module failed to load during native initialization.\n");
+			Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during native initialization.\n");
 			Module1.initializedNative = b.Progress.State.Started;
 			if (!Module1.IsSafeForManagedCode() || Module1.__native_startup_state == __enative_startup_state.initializing)
 			{
@@ -107,13 +107,13 @@ internal unsafe partial class Module1
 			}
 			Module1.defaultDomainInitializedNative = true;
 			Module1.initializedNative = b.Progress.State.Finished;
-			Module1.AssignRoot((d*)_this, "The C++ module failed to load during process initialization.\n");
+			Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during process initialization.\n");
 			Module1.initializedPerProcess = b.Progress.State.Started;
 			Module1._initatexit_m();
 			Module1.defaultDomainInitializedPerProcess = true;
 			Module1.initializedPerProcess = b.Progress.State.Finished;
 		}
-		Module1.AssignRoot((d*)_this, "The C++ module failed to load during appdomain initialization.\n");
+		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during appdomain initialization.\n");
 		Module1.initializedPerAppDomain = b.Progress.State.Started;
 		Module1._initatexit_app_domain();
 		Module1.RegisterAppDomainCleanup();
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void InitializeAtExitLock()
 	{
-		fixed (b.i* root = &Module1.appDomainRoot)
+		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			*(int*)root = GCHandle.ToIntPtr(GCHandle.Alloc(new object())).ToInt32();
 		}
@@ -136,7 +136,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAtExitLockInitialized()
 	{
-		fixed (b.i* root = &Module1.appDomainRoot)
+		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			return Module1.GetRootHandle(root) != null;
 		}
@@ -147,9 +147,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void FinalizeAtExitLock()
 	{
-		fixed (b.i* root = &Module1.appDomainRoot)
+		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
 		{
-			Module1.DestroyRoot((d*)root);
+			Module1.DestroyRoot((StringRoot*)root);
 		}
 	}
 
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe int _atexit_m_appdomain(delegate*<void> func)
 	{
-		fixed (b.i* root = &Module1.appDomainRoot)
+		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			lock (((GCHandle)Module1.GetRootHandle(root)).Target)
 			{

@@ -170,11 +170,12 @@ internal enum __enative_startup_state
 }
 
 /// <summary>
-/// A GCHandle kept as an int in native memory.
+/// A GCHandle to a string, the message of the start-up step that runs, kept as an int in native
+/// memory. ObjectRoot holds one to the at-exit lock the same way.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [NativeCppClass]
-internal struct d
+internal struct StringRoot
 {
 }
 
@@ -192,7 +193,7 @@ namespace b
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct i
+	internal struct ObjectRoot
 	{
 	}
 
