@@ -12,28 +12,28 @@ internal unsafe partial class Module1
 	internal static int uninitialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State initializedPerAppDomain;
+	internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
 
 	[FixedAddressValueType]
 	internal static bool isDefaultDomain;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State initializedNative;
+	internal static CrtImplementationDetails.Progress.State initializedNative;
 
 	[FixedAddressValueType]
 	internal static int initialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State initializedVtables;
+	internal static CrtImplementationDetails.Progress.State initializedVtables;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State initializedPerProcess;
+	internal static CrtImplementationDetails.Progress.State initializedPerProcess;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static b.ObjectRoot appDomainRoot;
+	internal static CrtImplementationDetails.ObjectRoot appDomainRoot;
 
 	// The exit lists hold delegate*<void> entries but are typed void*: Mono's JIT cannot compile a
 	// pointer to a function pointer.
@@ -608,32 +608,32 @@ internal unsafe partial class Module1
 
 	internal static void ResetVtablesState()
 	{
-		Module1.initializedVtables = b.Progress.State.Uninitialized;
+		Module1.initializedVtables = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetNativeState()
 	{
-		Module1.initializedNative = b.Progress.State.Uninitialized;
+		Module1.initializedNative = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetPerProcessState()
 	{
-		Module1.initializedPerProcess = b.Progress.State.Uninitialized;
+		Module1.initializedPerProcess = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetPerAppDomainState()
 	{
-		Module1.initializedPerAppDomain = b.Progress.State.Uninitialized;
+		Module1.initializedPerAppDomain = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
-	internal static void InitializeDefaultAppDomain(b.LanguageSupport* _this)
+	internal static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(b.LanguageSupport* _this)
+	internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterModuleUninitializer(new EventHandler(Module1.DomainUnload));
@@ -683,7 +683,7 @@ internal unsafe partial class Module1
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void Cleanup(b.LanguageSupport* _this, Exception innerException)
+	internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* _this, Exception innerException)
 	{
 		try
 		{
@@ -711,7 +711,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void Initialize(b.LanguageSupport* _this)
+	internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -747,13 +747,13 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* _this)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		Module1.ConstructRoot((StringRoot*)_this);
 		return _this;
 	}
 
-	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* _this)
+	internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		Module1.DestroyRoot((StringRoot*)_this);
 	}
@@ -846,7 +846,7 @@ internal unsafe partial class Module1
 	/// A zero stored handle yields null instead of a GCHandle.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal static unsafe ValueType GetRootHandle(b.ObjectRoot* root)
+	internal static unsafe ValueType GetRootHandle(CrtImplementationDetails.ObjectRoot* root)
 	{
 		uint num = (uint)(*(int*)root);
 		if (num != 0U)
@@ -860,7 +860,7 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

@@ -39,7 +39,7 @@ internal unsafe partial class Module1
 		Module1.ResetNativeState();
 		Module1.ResetPerProcessState();
 		Module1.ResetPerAppDomainState();
-		b.LanguageSupport languageSupport;
+		CrtImplementationDetails.LanguageSupport languageSupport;
 		Module1.ConstructLanguageSupport(&languageSupport);
 		try
 		{
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
 	/// LanguageSupport::_Initialize: the default domain, vtables, native, per-process and
 	/// per-app-domain steps, each recording its progress, then the unload handler.
 	/// </summary>
-	internal static unsafe void _Initialize(b.LanguageSupport* _this)
+	internal static unsafe void _Initialize(CrtImplementationDetails.LanguageSupport* _this)
 	{
 		Module1.isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		if (Module1.isDefaultDomain && Module1.NeedsInitialization())
@@ -90,12 +90,12 @@ internal unsafe partial class Module1
 		}
 		// The host's loader leaves no vtables to fix up.
 		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during vtable initialization.\n");
-		Module1.initializedVtables = b.Progress.State.Started;
-		Module1.initializedVtables = b.Progress.State.Finished;
+		Module1.initializedVtables = CrtImplementationDetails.Progress.State.Started;
+		Module1.initializedVtables = CrtImplementationDetails.Progress.State.Finished;
 		if (Module1.isDefaultDomain)
 		{
 			Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during native initialization.\n");
-			Module1.initializedNative = b.Progress.State.Started;
+			Module1.initializedNative = CrtImplementationDetails.Progress.State.Started;
 			if (!Module1.IsSafeForManagedCode() || Module1.__native_startup_state == __enative_startup_state.initializing)
 			{
 				Module1.RaiseModuleError();
@@ -106,18 +106,18 @@ internal unsafe partial class Module1
 				Module1.nativeStartedHere = true;
 			}
 			Module1.defaultDomainInitializedNative = true;
-			Module1.initializedNative = b.Progress.State.Finished;
+			Module1.initializedNative = CrtImplementationDetails.Progress.State.Finished;
 			Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during process initialization.\n");
-			Module1.initializedPerProcess = b.Progress.State.Started;
+			Module1.initializedPerProcess = CrtImplementationDetails.Progress.State.Started;
 			Module1._initatexit_m();
 			Module1.defaultDomainInitializedPerProcess = true;
-			Module1.initializedPerProcess = b.Progress.State.Finished;
+			Module1.initializedPerProcess = CrtImplementationDetails.Progress.State.Finished;
 		}
 		Module1.AssignRoot((StringRoot*)_this, "The C++ module failed to load during appdomain initialization.\n");
-		Module1.initializedPerAppDomain = b.Progress.State.Started;
+		Module1.initializedPerAppDomain = CrtImplementationDetails.Progress.State.Started;
 		Module1._initatexit_app_domain();
 		Module1.RegisterAppDomainCleanup();
-		Module1.initializedPerAppDomain = b.Progress.State.Finished;
+		Module1.initializedPerAppDomain = CrtImplementationDetails.Progress.State.Finished;
 		Module1.initialized = 1;
 		Module1.InitializeUninitializer(_this);
 	}
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void InitializeAtExitLock()
 	{
-		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
+		fixed (CrtImplementationDetails.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			*(int*)root = GCHandle.ToIntPtr(GCHandle.Alloc(new object())).ToInt32();
 		}
@@ -136,7 +136,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAtExitLockInitialized()
 	{
-		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
+		fixed (CrtImplementationDetails.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			return Module1.GetRootHandle(root) != null;
 		}
@@ -147,7 +147,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void FinalizeAtExitLock()
 	{
-		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
+		fixed (CrtImplementationDetails.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			Module1.DestroyRoot((StringRoot*)root);
 		}
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe int _atexit_m_appdomain(delegate*<void> func)
 	{
-		fixed (b.ObjectRoot* root = &Module1.appDomainRoot)
+		fixed (CrtImplementationDetails.ObjectRoot* root = &Module1.appDomainRoot)
 		{
 			lock (((GCHandle)Module1.GetRootHandle(root)).Target)
 			{

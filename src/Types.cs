@@ -179,7 +179,7 @@ internal struct StringRoot
 {
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal class Progress
 	{

@@ -22,10 +22,10 @@ public unsafe class StartupTests
 	{
 		Assert.Equal(1, Module1.initialized);
 		Assert.True(Module1.isDefaultDomain);
-		Assert.Equal(b.Progress.State.Finished, Module1.initializedVtables);
-		Assert.Equal(b.Progress.State.Finished, Module1.initializedNative);
-		Assert.Equal(b.Progress.State.Finished, Module1.initializedPerProcess);
-		Assert.Equal(b.Progress.State.Finished, Module1.initializedPerAppDomain);
+		Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedVtables);
+		Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedNative);
+		Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedPerProcess);
+		Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedPerAppDomain);
 	}
 
 	[Fact]
@@ -44,7 +44,7 @@ public unsafe class StartupTests
 	public void FailedInitializeUndoesTheDomainCountAndSurfacesTheMessage()
 	{
 		int domains = Module1.domainCount;
-		b.LanguageSupport languageSupport;
+		CrtImplementationDetails.LanguageSupport languageSupport;
 		Module1.ConstructLanguageSupport(&languageSupport);
 		// The loader lock is held: managed code may not start the native part.
 		Module1.__native_dllmain_reason = 1U;
@@ -61,7 +61,7 @@ public unsafe class StartupTests
 		finally
 		{
 			Module1.__native_dllmain_reason = 4294967295U;
-			Module1.initializedNative = b.Progress.State.Finished;
+			Module1.initializedNative = CrtImplementationDetails.Progress.State.Finished;
 			Module1.DestroyLanguageSupport(&languageSupport);
 		}
 		Assert.Equal(domains, Module1.domainCount);
