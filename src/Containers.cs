@@ -44,24 +44,24 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A C++ exception that reaches managed code surfaces as an SEHException.
 	/// </summary>
-	internal static void ThrowAnimationVectorTooLong()
+	internal static void ThrowVectorTooLong()
 	{
 		throw new SEHException("vector<T> too long");
 	}
 
 	internal static void ThrowRectVectorTooLong()
 	{
-		throw new SEHException("vector<T> too long");
+		Module1.ThrowVectorTooLong();
 	}
 
 	internal static void ThrowBlockVectorTooLong()
 	{
-		throw new SEHException("vector<T> too long");
+		Module1.ThrowVectorTooLong();
 	}
 
 	internal static void ThrowSpriteVectorTooLong()
 	{
-		throw new SEHException("vector<T> too long");
+		Module1.ThrowVectorTooLong();
 	}
 
 	internal static unsafe Rect* CopyRects(Rect* _First, Rect* _Last, Rect* _Dest)

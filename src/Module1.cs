@@ -949,7 +949,7 @@ internal unsafe partial class Module1
 		}
 		if (153391689U < _Capacity)
 		{
-			Module1.ThrowAnimationVectorTooLong();
+			Module1.ThrowVectorTooLong();
 		}
 		Animation* ptr = Module1.AllocateAnimations((std.u*)_this, _Capacity);
 		*(int*)((byte*)_this + 4) = (int)ptr;
